@@ -123,7 +123,7 @@ namespace lslibc
 
         public static bool isActivated()
         {
-            if (livValid()) return true; else return false;
+            if (licExist() && livValid()) return true; else return false;
         }
         public static bool isLicValid(int p1, int p2)
         {
