@@ -29,15 +29,14 @@ namespace example
             plan.toFile(args[1]);
             lsclass loaded = new lsclass(args[1]);
             loaded.toScreen();
-            string right = loaded.getLessons()[0].getScreens()[0].getCorDef();
-            Console.WriteLine("Which word means: " + right);
+            screen first = loaded.getLessons()[0].getScreens()[0];
+            Console.WriteLine("Which word means: " + first.getCorDef());
             string[] choices = loaded.getMltplWords(0, 0);
             for (int i = 0; i < choices.Length; i++)
             {
                 Console.WriteLine((i + 1) + ". " + choices[i]);
             }
-            string word = loaded.getLessons()[0].getScreens()[0].getCorWord();
-            Console.WriteLine(word + " is right: " + loaded.chkAnswrWords(0, 0, word));
+            Console.WriteLine(first.getCorWord() + " is right: " + loaded.chkAnswrWords(0, 0, first.getCorWord()));
         }
     }
 }
