@@ -105,6 +105,14 @@ namespace tests
             Assert.False(plan.chkAnswrDefns(1, 2, defns.First(d => d != "d13")));
             Assert.False(plan.chkAnswrWords(0, 0, "w13"));
             Assert.False(plan.chkAnswrDefns(0, 0, "d13"));
+
+            // A plan of three words still gives five choices, holding each word once or more.
+            lsclass small = new lsclass("small", 10, 3, 4, 5, 2, 1, 0, 1, 0, "dict", dictionary(3));
+            var choices = System.Threading.Tasks.Task.Run(() => new[] { small.getMltplWords(0, 1), small.getMltplDefns(0, 1) });
+            Assert.True(choices.Wait(TimeSpan.FromSeconds(10)));
+            Assert.All(choices.Result, c => Assert.Equal(5, c.Length));
+            Assert.Equal(new[] { "w1", "w2", "w3" }, choices.Result[0].Distinct().OrderBy(w => w));
+            Assert.Equal(new[] { "d1", "d2", "d3" }, choices.Result[1].Distinct().OrderBy(d => d));
         }
 
         [Fact]

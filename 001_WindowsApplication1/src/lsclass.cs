@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace WindowsApplication1
 {
@@ -233,7 +234,7 @@ namespace WindowsApplication1
                 // Words and definitions are swapped together so each pair stays matched.
                 for (int ddd = 0; ddd < pair_count; ddd++)
                 {
-                    r1 = lsrnd.Next(0, pair_count - 1);
+                    r1 = lsrnd.Next(0, pair_count);
                     temp_tvw = words[ddd];
                     temp_tvd = defns[ddd];
                     words[ddd] = words[r1];
@@ -459,8 +460,9 @@ namespace WindowsApplication1
             string[] tsc = new string[5];
             tsc[0]=lc[les].getScreens()[scr_cnt].getCorWord();
             // If a drawn word matches one already chosen, cs is set to 0 and the loop's ++
-            // restarts filling at slot 1. This only finishes when the plan holds at least five
-            // distinct words.
+            // restarts filling at slot 1. Only the first dst slots must differ, so a plan of
+            // fewer than five distinct words fills the rest with repeats.
+            int dst = lc.SelectMany(l => l.getScreens()).Select(s => s.getCorWord()).Distinct().Count();
             for (int cs = 1; cs < 5; cs++)
             {
                 rrt = rr.Next(0, lc.Length);
@@ -468,7 +470,7 @@ namespace WindowsApplication1
                 tsc[cs] =lc[rrt].getScreens()[rtt].getCorWord();
                 for (int xx = 0; xx < cs; xx++)
                 {
-                    if (tsc[cs].Equals(tsc[xx]))
+                    if (cs < dst && tsc[cs].Equals(tsc[xx]))
                     {
                         cs = 0;
                     }
@@ -488,8 +490,7 @@ namespace WindowsApplication1
             return tsc;
             }
         /// <summary>
-        /// Works the same as getMltplWords, but with definitions. It needs at least five distinct
-        /// definitions in the plan.
+        /// Works the same as getMltplWords, but with definitions.
         /// </summary>
         public string[] getMltplDefns(int les, int scr_cnt)
         {
@@ -497,6 +498,7 @@ namespace WindowsApplication1
             int rrt, rtt;
             string[] tsc = new string[5];
             tsc[0] = lc[les].getScreens()[scr_cnt].getCorDef();
+            int dst = lc.SelectMany(l => l.getScreens()).Select(s => s.getCorDef()).Distinct().Count();
             for (int cs = 1; cs < 5; cs++)
             {
                 rrt = rr.Next(0, lc.Length);
@@ -504,7 +506,7 @@ namespace WindowsApplication1
                 tsc[cs] = lc[rrt].getScreens()[rtt].getCorDef();
                 for (int xx = 0; xx < cs; xx++)
                 {
-                    if (tsc[cs].Equals(tsc[xx]))
+                    if (cs < dst && tsc[cs].Equals(tsc[xx]))
                     {
                         cs = 0;
                     }
