@@ -93,7 +93,7 @@ namespace WindowsApplication1
                         // double.Parse uses the current culture, as does the ToString call that
                         // wrote the value, so files move safely only between machines with the
                         // same number format.
-                        performances[num_ps] = (double)(double.Parse(getContents(beg_identif[10], end_identif[10], tlc)));
+                        performances[num_ps] = double.Parse(getContents(beg_identif[10], end_identif[10], tlc));
                         tlc = getRemains(beg_identif[10], end_identif[10], tlc);
                     }
                     lc[num_less].setPerf(performances);
@@ -179,7 +179,7 @@ namespace WindowsApplication1
             {
                 // The number of lessons is the ceiling of words / wpl. For example, 23 words at 10
                 // per lesson gives 2.3, which becomes 3 lessons.
-                double cd = (double)pair_count / (double)wpl;
+                double cd = (double)pair_count / wpl;
                 if ((int)cd == cd)
                 {
                     lessons_temp = (int)cd;
@@ -244,7 +244,7 @@ namespace WindowsApplication1
                 }
                 // Lessons are split the same way as the ordered branch, just over the shuffled
                 // arrays.
-                double cd = (double)pair_count / (double)wpl;
+                double cd = (double)pair_count / wpl;
                 if ((int)cd == cd)
                 {
                     lessons_temp = (int)cd;
@@ -644,7 +644,7 @@ namespace WindowsApplication1
             }
             else
             {
-                return ""; ;
+                return "";
             }
 
         }
