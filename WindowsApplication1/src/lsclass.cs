@@ -220,9 +220,9 @@ namespace WindowsApplication1
                     }
                     // Each new lesson starts with a single performance entry of 0.
                     lc[t] = new lessclass("Lesson: "+(t+1), "reserved");
-                    double[] aza = new double[1];
-                    aza[0] = 0;
-                    lc[t].setPerf(aza);
+                    double[] performances = new double[1];
+                    performances[0] = 0;
+                    lc[t].setPerf(performances);
                     lc[t].setScreens(less_temp);
                 }
             }
@@ -280,9 +280,9 @@ namespace WindowsApplication1
                         less_temp[fts] = all_words[ato_w++];   
                     }
                     lc[t] = new lessclass("Lesson: " + (t + 1), "reserved");
-                    double[] aza = new double[1];
-                    aza[0] = 0;
-                    lc[t].setPerf(aza);
+                    double[] performances = new double[1];
+                    performances[0] = 0;
+                    lc[t].setPerf(performances);
                     lc[t].setScreens(less_temp);
                 }
             }
@@ -456,21 +456,21 @@ namespace WindowsApplication1
         public string[] getMltplWords(int les,int scr_cnt)
         {
             Random rr = new Random();
-            int rrt,rtt;
+            int rnd_les,rnd_scr;
             string[] tsc = new string[5];
             tsc[0]=lc[les].getScreens()[scr_cnt].getCorWord();
             // If a drawn word matches one already chosen, cs is set to 0 and the loop's ++
-            // restarts filling at slot 1. Only the first dst slots must differ, so a plan of
-            // fewer than five distinct words fills the rest with repeats.
-            int dst = lc.SelectMany(l => l.getScreens()).Select(s => s.getCorWord()).Distinct().Count();
+            // restarts filling at slot 1. Only as many slots as the plan has distinct words must
+            // differ, so a plan of fewer than five distinct words fills the rest with repeats.
+            int distinct = lc.SelectMany(l => l.getScreens()).Select(s => s.getCorWord()).Distinct().Count();
             for (int cs = 1; cs < 5; cs++)
             {
-                rrt = rr.Next(0, lc.Length);
-                rtt = rr.Next(0, lc[rrt].getScreens().Length);
-                tsc[cs] =lc[rrt].getScreens()[rtt].getCorWord();
+                rnd_les = rr.Next(0, lc.Length);
+                rnd_scr = rr.Next(0, lc[rnd_les].getScreens().Length);
+                tsc[cs] =lc[rnd_les].getScreens()[rnd_scr].getCorWord();
                 for (int xx = 0; xx < cs; xx++)
                 {
-                    if (cs < dst && tsc[cs].Equals(tsc[xx]))
+                    if (cs < distinct && tsc[cs].Equals(tsc[xx]))
                     {
                         cs = 0;
                     }
@@ -495,18 +495,18 @@ namespace WindowsApplication1
         public string[] getMltplDefns(int les, int scr_cnt)
         {
             Random rr = new Random();
-            int rrt, rtt;
+            int rnd_les, rnd_scr;
             string[] tsc = new string[5];
             tsc[0] = lc[les].getScreens()[scr_cnt].getCorDef();
-            int dst = lc.SelectMany(l => l.getScreens()).Select(s => s.getCorDef()).Distinct().Count();
+            int distinct = lc.SelectMany(l => l.getScreens()).Select(s => s.getCorDef()).Distinct().Count();
             for (int cs = 1; cs < 5; cs++)
             {
-                rrt = rr.Next(0, lc.Length);
-                rtt = rr.Next(0, lc[rrt].getScreens().Length);
-                tsc[cs] = lc[rrt].getScreens()[rtt].getCorDef();
+                rnd_les = rr.Next(0, lc.Length);
+                rnd_scr = rr.Next(0, lc[rnd_les].getScreens().Length);
+                tsc[cs] = lc[rnd_les].getScreens()[rnd_scr].getCorDef();
                 for (int xx = 0; xx < cs; xx++)
                 {
-                    if (cs < dst && tsc[cs].Equals(tsc[xx]))
+                    if (cs < distinct && tsc[cs].Equals(tsc[xx]))
                     {
                         cs = 0;
                     }
@@ -530,15 +530,15 @@ namespace WindowsApplication1
         /// <summary>
         /// Clamps to the last lesson index. With 5 lessons, passing 7 stores 4.
         /// </summary>
-        public void setLastLesson(int lll)
+        public void setLastLesson(int les)
         {
-           if (lll >= lc.Length - 1)
+           if (les >= lc.Length - 1)
            {
                last_lesson = lc.Length - 1;
            }
            else
            {
-               last_lesson = lll;
+               last_lesson = les;
            }
         }
         /// <summary>
